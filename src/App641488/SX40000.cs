@@ -214,7 +214,7 @@ namespace App641488
             // End is the last byte touched, inclusive. For example, base 0xB000 with 2 registers
             // of 2 bytes gives End = 0xB003. With nbRegistre = 0, End is base - 1, so an empty
             // range counts as inside.
-            int End = (int)(baseAddress + nbRegistre * tailleRegistre - 1);
+            int End = baseAddress + nbRegistre * tailleRegistre - 1;
 
             // The tests run in order, and each one only bounds the start from below. A range
             // starting in the user bank but running past 0xB14F fails here. It then passes to the
@@ -227,9 +227,9 @@ namespace App641488
             else if(baseAddress >= C_CALIB_CHECKSUM_EEPROM_ADDRESS && End < (C_CALIB_END_EEPROM_ADDRESS + 4))
             { return 0;}
             else if(baseAddress < C_USER_CHECKSUM_EEPROM_ADDRESS)
-            { return (int)-1;}
+            { return -1;}
             else
-            { return (int)1; }
+            { return 1; }
         }
 
         /// <summary>
@@ -490,7 +490,7 @@ namespace App641488
                     if ((iRet == 0) && (retValue == 0)) //pas d'erreur Comms / pas d'erreur ethernet
                     {
                         //Mise en le bon endian
-                        for (int iOffsetByte = 0; iOffsetByte < (sz * 2); iOffsetByte = (int)(iOffsetByte + 4)) //4 bytes par 4 bytes
+                        for (int iOffsetByte = 0; iOffsetByte < (sz * 2); iOffsetByte = iOffsetByte + 4) //4 bytes par 4 bytes
                         {
                             Array.Reverse(tabLectureCRC, iOffsetByte, 4);
                         }                        
@@ -504,7 +504,7 @@ namespace App641488
 
                     
                     //Copie dans le tableau general le bloc lu
-                    System.Buffer.BlockCopy(tabLectureCRC, 0, tabBytes, iLoop, (int)(sz * 2));
+                    System.Buffer.BlockCopy(tabLectureCRC, 0, tabBytes, iLoop, sz * 2);
                 }
 
                 //Calcul du CRC seulement depuis l'adresse 4 (retrait du premier Uint32 qui est le CRC lui meme)
@@ -536,7 +536,7 @@ namespace App641488
                 }
 
                 //Envoi du tableau dans la bank user --> dont le CRC est maintenant à jour
-                return EcritureEEPROM(USB_RS485, uiSerialNumber, ucNumPort, ucIdentifiant, (UInt16)(C_USER_CHECKSUM_EEPROM_ADDRESS), (UInt16)(2), tabLectureCRC, out retValue);
+                return EcritureEEPROM(USB_RS485, uiSerialNumber, ucNumPort, ucIdentifiant, C_USER_CHECKSUM_EEPROM_ADDRESS, 2, tabLectureCRC, out retValue);
         }
     }
 }
