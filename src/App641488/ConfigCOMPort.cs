@@ -151,8 +151,8 @@ namespace App641488
                                                                     // valeurs par defaut
                 NbBit = COMPortNbBit[1].ToString();
                 Vitesse = COMPortSpeed[1].ToString();
-                StrParite = COMPortParity[2].ToString();
-                NbBitStop = COMPortStopBit[0].ToString();
+                StrParite = COMPortParity[2];
+                NbBitStop = COMPortStopBit[0];
             }
         }
 
