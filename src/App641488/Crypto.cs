@@ -16,8 +16,8 @@ namespace App641488
             //Set up the encryption objects
             TripleDESCryptoServiceProvider DES = new TripleDESCryptoServiceProvider();
             DES.IV = new byte[8];
-            PasswordDeriveBytes x = new PasswordDeriveBytes(pass, new byte[0]);
-            DES.Key = x.CryptDeriveKey("RC2", "SHA1", 128, new byte[8]);
+            PasswordDeriveBytes deriveBytes = new PasswordDeriveBytes(pass, new byte[0]);
+            DES.Key = deriveBytes.CryptDeriveKey("RC2", "SHA1", 128, new byte[8]);
 
             using (
             //This is where the data gets stored while it is being crypted
@@ -56,8 +56,8 @@ namespace App641488
             //Set up the encryption objects
             TripleDESCryptoServiceProvider DES = new TripleDESCryptoServiceProvider();
             DES.IV = new byte[8];
-            PasswordDeriveBytes x = new PasswordDeriveBytes(pass, new byte[0]);
-            DES.Key = x.CryptDeriveKey("RC2", "SHA1", 128, new byte[8]);
+            PasswordDeriveBytes deriveBytes = new PasswordDeriveBytes(pass, new byte[0]);
+            DES.Key = deriveBytes.CryptDeriveKey("RC2", "SHA1", 128, new byte[8]);
 
             //Convert the encrypted base64 string to a byte array
             byte[] cipherBytes = Convert.FromBase64String(base64String);
@@ -68,11 +68,11 @@ namespace App641488
             {
 
                 //This is the actual crypto stream
-                using (CryptoStream encStream = new CryptoStream(ms, DES.CreateDecryptor(),
+                using (CryptoStream decStream = new CryptoStream(ms, DES.CreateDecryptor(),
                 CryptoStreamMode.Write))
                 {
-                    encStream.Write(cipherBytes, 0, cipherBytes.Length);
-                    encStream.FlushFinalBlock();
+                    decStream.Write(cipherBytes, 0, cipherBytes.Length);
+                    decStream.FlushFinalBlock();
 
                     //Read the decrypted bytes from the memory stream
                     byte[] plainBytes = new byte[ms.Length];
