@@ -233,7 +233,7 @@ namespace App641488
         }
 
         /// <summary>
-        /// The next seven wrappers pick the USB or the RS485 native call from the link type. Only
+        /// The next eight wrappers pick the USB or the RS485 native call from the link type. Only
         /// one set of addressing arguments is used on each path: the serial number for USB, the
         /// port and identifier for RS485.
         /// </summary>
